@@ -44,7 +44,11 @@ public struct Quaternion
     public float z, w;
 
     // A turn about z alone, as in this 2D game.
-    public static Quaternion Euler(float x, float y, float z) => new Quaternion { z = MathF.Sin(z * MathF.PI / 360), w = MathF.Cos(z * MathF.PI / 360) };
+    public static Quaternion Euler(float x, float y, float z)
+    {
+        float half = z * MathF.PI / 360;
+        return new Quaternion { z = MathF.Sin(half), w = MathF.Cos(half) };
+    }
 
     public static Vector3 operator *(Quaternion q, Vector3 v)
     {
@@ -88,7 +92,7 @@ public class Transform
     // Nothing has a parent here.
     public Quaternion localRotation { set => rotation = value; }
     public Vector3 right => rotation * Vector3.right;
-    public void Translate(Vector3 translation) => position = position + rotation * translation;
+    public void Translate(Vector3 translation) => position += rotation * translation;
 }
 
 public class Rigidbody2D : Component
