@@ -41,7 +41,6 @@ public static class Example
             Console.WriteLine($"{o.name} at {(Vector2)o.transform.position}, force {o.GetComponent<Rigidbody2D>()?.force}");
     }
 
-    // Start and Update are private: the engine calls them by name.
     private static void Call(string method)
     {
         foreach (var component in GameObject.scene.ToList().SelectMany(o => o.components))

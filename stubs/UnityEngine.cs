@@ -27,7 +27,6 @@ public struct Vector2
     public override string ToString() => $"({x:0.00}, {y:0.00})";
 }
 
-// No z: nothing here reads it.
 public struct Vector3
 {
     public float x, y;
@@ -43,7 +42,6 @@ public struct Quaternion
 {
     public float z, w;
 
-    // A turn about z alone, as in this 2D game.
     public static Quaternion Euler(float x, float y, float z)
     {
         float half = z * MathF.PI / 360;
@@ -89,7 +87,6 @@ public class Transform
 {
     public Vector3 position;
     public Quaternion rotation = Quaternion.Euler(0, 0, 0);
-    // Nothing has a parent here.
     public Quaternion localRotation { set => rotation = value; }
     public Vector3 right => rotation * Vector3.right;
     public void Translate(Vector3 translation) => position += rotation * translation;
