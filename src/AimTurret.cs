@@ -59,8 +59,8 @@ public class AimTurret : MonoBehaviour
         tmpBullet.GetComponent<Rigidbody2D>().mass = bulletMass;
         tmpBullet.GetComponent<Rigidbody2D>().AddForce(trajectory);
         tmpBullet.name = "Bullet§";
-        // Pushes this body along the barrel's right direction with a force of 40 at the default
+        // Pushes this body against the barrel's right direction with a force of 40 at the default
         // recoil of 20.
-        rb.AddForce(transform.right * recoil * 2);
+        rb.AddForce(transform.right * -recoil * 2);
     }
 }
