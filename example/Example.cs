@@ -9,6 +9,7 @@ public static class Example
     public static void Main(string[] frames)
     {
         GameObject.scene.Clear();
+        Input.held = new();
         var shell = new GameObject("Bullet");
         shell.AddComponent(new Rigidbody2D());
         shell.AddComponent(new BulletCollision { BoxParticle = new GameObject("BoxParticle"), TargetParticle = new GameObject("TargetParticle") });
@@ -23,17 +24,16 @@ public static class Example
 
         Call("Start");
         Time.deltaTime = 0.02f;
-        // A frame: keys held, joined by '+', or hit:NAME, the newest shell hitting NAME.
+        // A frame: keys held, joined by '+', or hit:NAME, the newest shell hitting NAME with no key held.
         foreach (var frame in frames)
         {
+            Input.last = Input.held;
+            Input.held = frame.StartsWith("hit:") ? new() : frame.Split('+').Select(key => Enum.Parse<KeyCode>(key)).ToHashSet();
             if (frame.StartsWith("hit:"))
                 GameObject.scene.Last(o => o.name == "Bullet§").GetComponent<BulletCollision>()
                     .OnCollisionEnter2D(new Collision2D { gameObject = GameObject.scene.Find(o => o.name == frame[4..]) });
             else
-            {
-                Input.held = frame.Split('+').Select(key => Enum.Parse<KeyCode>(key)).ToHashSet();
                 Call("Update");
-            }
         }
 
         Console.WriteLine($"elevation {turret.curElevation}, power {AimTurret.bulletPower}");

@@ -48,7 +48,7 @@ public class AimTurret : MonoBehaviour
 
         if (Input.GetKey(KeyCode.E) && bulletPower > 0) bulletPower -= 50;
 
-        if (Input.GetKey(KeyCode.Space)) FireBullet();
+        if (Input.GetKeyDown(KeyCode.Space)) FireBullet();
     }
 
     private void FireBullet()

@@ -10,8 +10,9 @@ public enum KeyCode { LeftArrow, RightArrow, UpArrow, DownArrow, Q, E, Space }
 
 public static class Input
 {
-    public static HashSet<KeyCode> held = new();
+    public static HashSet<KeyCode> held = new(), last = new();
     public static bool GetKey(KeyCode key) => held.Contains(key);
+    public static bool GetKeyDown(KeyCode key) => GetKey(key) && !last.Contains(key);
 }
 
 public static class Time

@@ -34,7 +34,7 @@ public class JobsTest
     {
         AimTurret.bulletPower = 100;
         AimTurret.bulletMass = 2;
-        var output = Run("RightArrow", "UpArrow", "UpArrow", "Space");
+        var output = Run("RightArrow", "UpArrow", "UpArrow", "Space", "Space");
         Assert.Contains("Tank at (0.04, 0.00), force (-39.99, -0.70)", output);
         Assert.Contains("Bullet§ at (0.04, 0.00), force (99.98, 1.75)", output);
         Assert.Equal(2, GameObject.scene.Last().GetComponent<Rigidbody2D>().mass);
