@@ -27,9 +27,10 @@ public static class Example
         // A frame: keys held, joined by '+', or hit:NAME, the newest shell hitting NAME with no key held.
         foreach (var frame in frames)
         {
+            var hit = frame.StartsWith("hit:");
             Input.last = Input.held;
-            Input.held = frame.StartsWith("hit:") ? new() : frame.Split('+').Select(key => Enum.Parse<KeyCode>(key)).ToHashSet();
-            if (frame.StartsWith("hit:"))
+            Input.held = hit ? new() : frame.Split('+').Select(key => Enum.Parse<KeyCode>(key)).ToHashSet();
+            if (hit)
                 GameObject.scene.Last(o => o.name == "Bullet§").GetComponent<BulletCollision>()
                     .OnCollisionEnter2D(new Collision2D { gameObject = GameObject.scene.Find(o => o.name == frame[4..]) });
             else
