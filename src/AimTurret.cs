@@ -53,8 +53,7 @@ public class AimTurret : MonoBehaviour
 
     private void FireBullet()
     {
-        GameObject tmpBullet;
-        tmpBullet = Instantiate(Bullet, Turret.transform.position, Quaternion.Euler(0, 0, 0));
+        GameObject tmpBullet = Instantiate(Bullet, Turret.transform.position, Quaternion.Euler(0, 0, 0));
 
         tmpBullet.GetComponent<Rigidbody2D>().mass = bulletMass;
         tmpBullet.GetComponent<Rigidbody2D>().AddForce(trajectory);
